@@ -1,0 +1,12 @@
+using UnityEngine;
+
+public class Soundplay : MonoBehaviour {
+
+	void Start () {
+
+
+	}
+
+	void Update () {
+	}
+}
