@@ -24,7 +24,7 @@ public class ShopScreen : MonoBehaviour {
 	}
 	// Use this for initialization
 	void Start () {
-	
+		UnityAds.init (this);
 	}
 
 
@@ -66,6 +66,7 @@ public class ShopScreen : MonoBehaviour {
 		if (_campaignsAvailable)
 		{
 			UnityEngine.Debug.Log("watch Ads11");
+			UnityAds.show ();
 		}
 	}
 	void Update () {

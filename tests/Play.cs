@@ -1,0 +1,76 @@
+// The tests' harness: each test is a fresh start of the host with its own saved-state file, driven by
+// the host's typed commands; a script fault during the test fails it.
+using System;
+using System.IO;
+using System.Linq;
+using UnityEngine;
+using Xunit;
+
+[assembly: CollectionBehavior (DisableTestParallelization = true)]
+
+public abstract class Play : IDisposable
+{
+	protected readonly string prefs = Path.Combine (Path.GetTempPath (), "candy-" + Guid.NewGuid () + ".txt");
+	protected Host host;
+
+	protected Play (int level = 0, params (string key, int value)[] saved)
+	{
+		Debug.Out = TextWriter.Null;
+		PlayerPrefs.FilePath = prefs;
+		if (level > 0) saved = saved.Append (("SetLevelFirstTime", 1)).Append (("Current_Level", level)).ToArray ();
+		foreach (var (key, value) in saved) PlayerPrefs.SetInt (key, value);
+		host = new Host ();
+	}
+
+	public void Dispose ()
+	{
+		File.Delete (prefs);
+		Assert.Empty (Engine.Errors);
+	}
+
+	/// <summary>Runs the commands; answers with what the last one printed.</summary>
+	protected string Run (params string[] commands)
+	{
+		string answer = "";
+		foreach (string command in commands) answer = host.Run (command);
+		return answer;
+	}
+
+	protected static GameObject Shown (string name) => Host.Shown (name);
+	protected static string Text (string name) => Shown (name).GetComponent<UILabel> ().text;
+	protected static int Saved (string key) => PlayerPrefs.GetInt (key);
+	protected static string Scene => Host.Shown ("MainCamera") == null ? null : Scenes.Names [Application.loadedLevel];
+
+	protected void ToMenu () => Run ("wait 8");
+
+	/// <summary>From the menu to the round's mission start screen (through help below level 3), then into the round.</summary>
+	protected void ToMissionStart ()
+	{
+		ToMenu ();
+		Run ("click Play");
+		if (Scene == "HelpScreen") Run ("click Play");
+		Run ("wait 1");
+	}
+
+	protected void ToRound ()
+	{
+		ToMissionStart ();
+		Run ("click StartNext", "wait 0.1");
+	}
+
+	/// <summary>Waits for a candy on the belt level with a box of its type, and swipes it there.</summary>
+	protected bool Swipe ()
+	{
+		for (int frame = 0; frame < 900; frame++, Engine.Step ()) {
+			var shown = Engine.Objects.Where (o => o.activeInHierarchy).ToList ();
+			foreach (var candy in shown.Where (o => o.tag == "Candy" && Math.Abs (o.transform.position.x) < 0.5f)) {
+				var box = shown.FirstOrDefault (b => b.tag == "CandyBoxes" && b.transform.parent.tag == candy.transform.parent.tag
+					&& candy.transform.position.y - b.transform.position.y is > 0 and < 0.3f);
+				if (box == null) continue;
+				Run ("touch " + candy.name, "drag " + box.name, "release");
+				return true;
+			}
+		}
+		return false;
+	}
+}
