@@ -10,15 +10,13 @@ using Xunit;
 
 public abstract class Play : IDisposable
 {
-	protected readonly string prefs = Path.Combine (Path.GetTempPath (), "candy-" + Guid.NewGuid () + ".txt");
-	protected Host host;
+	readonly string prefs = Path.Combine (Path.GetTempPath (), "candy-" + Guid.NewGuid () + ".txt");
+	Host host;
 
-	protected Play (int level = 0, params (string key, int value)[] saved)
+	protected Play ()
 	{
 		Debug.Out = TextWriter.Null;
 		PlayerPrefs.FilePath = prefs;
-		if (level > 0) saved = saved.Append (("SetLevelFirstTime", 1)).Append (("Current_Level", level)).ToArray ();
-		foreach (var (key, value) in saved) PlayerPrefs.SetInt (key, value);
 		host = new Host ();
 	}
 
@@ -26,6 +24,14 @@ public abstract class Play : IDisposable
 	{
 		File.Delete (prefs);
 		Assert.Empty (Engine.Errors);
+	}
+
+	/// <summary>Starts the program again, at the level given (if any) and with these values saved first.</summary>
+	protected void Start (int level = 0, params (string key, int value)[] saved)
+	{
+		if (level > 0) saved = saved.Append (("SetLevelFirstTime", 1)).Append (("Current_Level", level)).ToArray ();
+		foreach (var (key, value) in saved) PlayerPrefs.SetInt (key, value);
+		host = new Host ();
 	}
 
 	/// <summary>Runs the commands; answers with what the last one printed.</summary>
@@ -39,11 +45,24 @@ public abstract class Play : IDisposable
 	protected static GameObject Shown (string name) => Host.Shown (name);
 	protected static string Text (string name) => Shown (name).GetComponent<UILabel> ().text;
 	protected static int Saved (string key) => PlayerPrefs.GetInt (key);
-	protected static string Scene => Host.Shown ("MainCamera") == null ? null : Scenes.Names [Application.loadedLevel];
+	protected static string Scene => Scenes.Names [Application.loadedLevel];
+	protected static string Music => string.Join (",", MusicPlayer.mp.aS.Where (s => s.isPlaying).Select (s => s.clip.name));
+	protected static GameManeger Manager => Shown ("Game").GetComponent<GameManeger> ();
 
-	protected void ToMenu () => Run ("wait 8");
+	/// <summary>Runs frames until the condition holds, for at most the seconds given.</summary>
+	protected static void Until (Func<bool> done, float seconds = 10)
+	{
+		for (int frame = 0; frame < seconds * 60 && !done (); frame++) Engine.Step ();
+		Assert.True (done ());
+	}
 
-	/// <summary>From the menu to the round's mission start screen (through help below level 3), then into the round.</summary>
+	protected void ToMenu ()
+	{
+		Until (() => Scene == "MenuScreen");
+		Run ("wait 1.5");
+	}
+
+	/// <summary>From the menu to the round's mission start screen (through help below level 3).</summary>
 	protected void ToMissionStart ()
 	{
 		ToMenu ();
@@ -56,6 +75,13 @@ public abstract class Play : IDisposable
 	{
 		ToMissionStart ();
 		Run ("click StartNext", "wait 0.1");
+	}
+
+	/// <summary>Lets the round run out with the score given (candies sorted earlier in the round).</summary>
+	protected static void TimeUp (int score)
+	{
+		CandyEach.Score = score;
+		Until (() => Manager.GameOverTimer == 0, 90);
 	}
 
 	/// <summary>Waits for a candy on the belt level with a box of its type, and swipes it there.</summary>
