@@ -511,18 +511,19 @@ public class GameManeger : MonoBehaviour
 	{
 		Speed = 0;
 
-        MissionText.SetActive(true);
-
         DullScreen.SetActive(true);
         MusicPlayer.mp.StopMusic(MusicPlayer.mp.GameBG);
         SfxPlayer.instance.playSound(SfxPlayer.instance.MissionSuceess);
-        if (GameManeger.Get_Level_Type() == 2)
+        // HandleTimeUp starts this again each frame until the round closes, so only the run that
+        // first shows the mission text pays.
+        if (GameManeger.Get_Level_Type() == 2 && MissionText.activeSelf == false)
         {
             // Combo levels pay Target_Combos*5 credits. For example, level 8 pays 40.
             GameCredits.setInGameCredits_Add(Target_Combos * 10/2);
             BonusPoints.SetActive(true);
             BonusPointtext.GetComponent<UILabel>().text = (Target_Combos * 10 / 2).ToString();
         }
+        MissionText.SetActive(true);
         MissionText.GetComponent<UILabel>().text = "MISSION COMPLETED !!";
 		yield return new WaitForSeconds(1);
         MissionText.transform.Translate(Vector3.up * Time.deltaTime * 0.8f);
