@@ -77,12 +77,12 @@ public abstract class Play : IDisposable
 		Run ("click StartNext", "wait 0.1");
 	}
 
-	/// <summary>Lets the round run out with the score given (candies sorted earlier in the round).</summary>
-	protected static void TimeUp (int score)
-	{
+	/// <summary>Lets the round run out with the score and combos given (as if sorted during the round).</summary>
+	protected static void TimeUp (int score, int combos = 0) => Until (() => {
 		CandyEach.Score = score;
-		Until (() => Manager.GameOverTimer == 0, 90);
-	}
+		CandyEach.Combos = combos;
+		return Manager.GameOverTimer == 0;
+	}, 100);
 
 	/// <summary>Waits for a candy on the belt level with a box of its type, and swipes it there.</summary>
 	protected bool Swipe ()
