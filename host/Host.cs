@@ -22,8 +22,8 @@ public class Host
 	/// <summary>Runs one command; answers with what it prints, or an empty string.</summary>
 	public string Run (string line)
 	{
-		string[] words = line.Trim ().Split (' ', StringSplitOptions.RemoveEmptyEntries);
-		if (words.Length == 0 || words [0].StartsWith ("#")) return "";
+		string[] words = line.Split ('#') [0].Split (' ', StringSplitOptions.RemoveEmptyEntries);
+		if (words.Length == 0) return "";
 		string argument = string.Join (" ", words.Skip (1));
 		switch (words [0]) {
 		case "wait":

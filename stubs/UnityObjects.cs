@@ -186,6 +186,7 @@ namespace UnityEngine
 			Input.SetMouse (new Vector3 (), false);
 			Input.EndFrame ();
 			Application.loadedLevel = 0;
+			Screen.orientation = ScreenOrientation.Unknown;
 			AudioSource.OneShots.Clear ();
 			Facebook.Unity.FB.IsLoggedIn = false;
 			Facebook.Unity.FB.Invites.Clear ();

@@ -80,7 +80,7 @@ namespace UnityEngine
 		public static void LoadLevel (string name) => LoadLevel (Array.IndexOf (Engine.SceneNames, name));
 	}
 
-	public enum ScreenOrientation { Portrait, PortraitUpsideDown, LandscapeLeft, LandscapeRight }
+	public enum ScreenOrientation { Unknown, Portrait, PortraitUpsideDown, LandscapeLeft, LandscapeRight }
 
 	public static class Screen
 	{

@@ -79,6 +79,7 @@ public class RoundTests : Play
 		Assert.Equal (1, CandyEach.Combos);
 		Run ("wait 0.1");
 		Assert.Equal ("10", Text ("Score"));
+		Assert.Equal (Mathf.Repeat (Time.time * GameManeger.Speed, 1), Shown ("Belt").GetComponent<Renderer> ().sharedMaterial.GetTextureOffset ("_MainTex").y, 4);
 		Assert.Equal (1, Shown ("Face").GetComponent<Animator> ().GetInteger ("FaceAnim"));
 		Run ("wait 2");
 		Assert.InRange (int.Parse (Text ("Time")), 55, 57);
