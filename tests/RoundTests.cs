@@ -74,6 +74,8 @@ public class RoundTests : Play
 		Assert.Equal (6, boxes.Count);
 		Assert.Equal (new[] { "Type1", "Type2" }, boxes.Select (b => b.transform.parent.tag).Distinct ().OrderBy (t => t));
 		Assert.Equal (6, boxes.Select (b => (b.transform.position.x, b.transform.position.y)).Distinct ().Count ());
+		Run ("wait 2");
+		Assert.Equal ("58", Text ("Time"));
 		Assert.True (Swipe ());
 		Assert.Equal (10, CandyEach.Score);
 		Assert.Equal (1, CandyEach.Combos);
@@ -81,8 +83,6 @@ public class RoundTests : Play
 		Assert.Equal ("10", Text ("Score"));
 		Assert.Equal (Mathf.Repeat (Time.time * GameManeger.Speed, 1), Shown ("Belt").GetComponent<Renderer> ().sharedMaterial.GetTextureOffset ("_MainTex").y, 4);
 		Assert.Equal (1, Shown ("Face").GetComponent<Animator> ().GetInteger ("FaceAnim"));
-		Run ("wait 2");
-		Assert.InRange (int.Parse (Text ("Time")), 55, 57);
 	}
 
 	[Fact]
