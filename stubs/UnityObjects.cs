@@ -135,7 +135,7 @@ namespace UnityEngine
 		Coroutine StartRoutine (IEnumerator routine, string methodName)
 		{
 			if (!gameObject.activeInHierarchy) {
-				Debug.Log ("Coroutine couldn't be started because " + name + " is inactive");
+				Debug.Log ("Coroutine couldn't be started because " + gameObject.name + " is inactive");
 				return null;
 			}
 			var coroutine = new Coroutine { owner = this, methodName = methodName, routine = routine };

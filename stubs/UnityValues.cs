@@ -25,9 +25,9 @@ namespace UnityEngine
 		public static implicit operator Vector2 (Vector3 v) => new Vector2 (v.x, v.y);
 	}
 
+	/// <summary>Only copied from one transform to another.</summary>
 	public struct Quaternion
 	{
-		public float x, y, z, w;
 	}
 
 	/// <summary>Indexed [row, column]; MultiplyPoint divides by w, and the inverse of a singular matrix is zero.</summary>
