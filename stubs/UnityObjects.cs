@@ -197,7 +197,7 @@ namespace UnityEngine
 			FlurryAgent.Events.Clear ();
 		}
 
-		public static IEnumerable<GameObject> Objects => objects.Where (o => !o.destroyed);
+		public static IEnumerable<GameObject> Objects => objects;
 
 		public static void LoadNow (int level)
 		{
@@ -244,7 +244,7 @@ namespace UnityEngine
 		static IEnumerable<MonoBehaviour> Running ()
 		{
 			foreach (var b in behaviours.ToList ())
-				if (!b.gameObject.destroyed && b.gameObject.activeInHierarchy) yield return b;
+				if (b.gameObject.activeInHierarchy) yield return b;
 		}
 
 		internal static IEnumerable<MonoBehaviour> BehavioursBelow (GameObject root) =>
@@ -263,8 +263,7 @@ namespace UnityEngine
 			try {
 				more = c.routine.MoveNext ();
 			} catch (Exception e) {
-				Errors.Add (e);
-				Debug.Log (e);
+				Fault (e);
 			}
 			if (!more) {
 				coroutines.Remove (c);
@@ -286,13 +285,18 @@ namespace UnityEngine
 		/// <summary>Script faults, each logged and kept; as in the engine, a fault ends only the call it is in.</summary>
 		public static readonly List<Exception> Errors = new List<Exception> ();
 
-		internal static void Call (object target, MethodInfo method, params object[] args)
+		static void Fault (Exception e)
+		{
+			Errors.Add (e);
+			Debug.Log (e);
+		}
+
+		static void Call (object target, MethodInfo method)
 		{
 			try {
-				method?.Invoke (target, args);
+				method?.Invoke (target, null);
 			} catch (TargetInvocationException e) {
-				Errors.Add (e.InnerException);
-				Debug.Log (e.InnerException);
+				Fault (e.InnerException);
 			}
 		}
 
