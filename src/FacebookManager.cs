@@ -23,7 +23,7 @@ public class FacebookManager : MonoBehaviour {
 
 	public void invite()
 	{
-		FB.Invite ("Come and sort candies with me in Candy Boutique!");
+		FB.Invite ("Come and sort candies with me!");
 	}
 
 	public void postOnWall(string caption, string text)

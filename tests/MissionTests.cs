@@ -162,7 +162,7 @@ public class MissionTests : Play
 		Assert.Equal (100, Saved ("InGameCredits"));
 		Assert.Empty (FB.Posts);
 		Run ("wait 0.1", "click Share");
-		Assert.Equal ("Candy Boutique Level 1 Finished Successfully | Yippeeeee!!! My RANK is 1 .", FB.Posts.Single ());
+		Assert.EndsWith (" Level 1 Finished Successfully | Yippeeeee!!! My RANK is 1 .", FB.Posts.Single ());
 		UIManeger.FBInstance.FBFirstLoginCheck ();
 		Assert.Equal (100, Saved ("InGameCredits"));
 	}

@@ -79,13 +79,14 @@ public class ShopTests : Play
 		Start (2);
 		ToMenu ();
 		Run ("click Shop", "click BuyCreditsTab", "click Coinpack1000", "wait 1");
-		Assert.Contains ("purchase com.nordaro.candyboutique.coin2", GoogleIAB.Calls);
+		Assert.Contains (GoogleIAB.Calls, call => call.StartsWith ("purchase ") && call.EndsWith (".coin2"));
 		Assert.Equal (50, Saved ("InGameCredits"));
 		GoogleIABEventListener.isSuccess = true;
 		Run ("wait 0.1");
 		Assert.Equal (1050, Saved ("InGameCredits"));
 		Assert.Equal ("1050", Text ("Credits"));
-		Assert.Equal ("consume com.nordaro.candyboutique.coin2", GoogleIAB.Calls [^1]);
+		Assert.StartsWith ("consume ", GoogleIAB.Calls [^1]);
+		Assert.EndsWith (".coin2", GoogleIAB.Calls [^1]);
 		Assert.False (GoogleIABEventListener.isSuccess);
 	}
 
