@@ -36,9 +36,11 @@ public class ANimationHandler : MonoBehaviour
 		if (gameObject.tag == "Face")
 		{
 				Animator anim=gameObject.GetComponent<Animator>();	
-				// Repeats every frame while isMoveUp holds, until endOfAngryFace is set.
+				// Repeats every frame while isMoveUp holds, until endOfAngryFace is set; the sound
+				// plays only as the face turns angry.
 				if (CandyEach.isMoveUp && endOfAngryFace==false)
 				{
+					if (anim.GetInteger("FaceAnim") != angryFaceState)
 						SfxPlayer.instance.playSound(SfxPlayer.instance.AngryFace);
 					anim.SetInteger("FaceAnim",angryFaceState); 
 					

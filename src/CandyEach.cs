@@ -130,7 +130,7 @@ public class CandyEach : MonoBehaviour
                 {
                     isMoveUp = false;
                 }
-                else if (gameObject.tag == "Bomb ")
+                else if (gameObject.tag == "Bomb")
                 {
                     isMoveUp = false;
                 }
@@ -176,6 +176,7 @@ public class CandyEach : MonoBehaviour
                 if(hit.collider.gameObject.tag == "Bomb")
                 {
                     touchOnBomb = true;
+                    mousePosDown = Input.mousePosition;
                 }
                 Debug.Log("in press");
 			}
@@ -198,8 +199,8 @@ public class CandyEach : MonoBehaviour
                     
                     float difference = mousePosDown.y - mousePosUp.y;
                     Debug.Log("difference "+difference);
-                    // A bomb only blows up when the vertical drag is under 1 pixel, so in practice
-                    // only a tap counts; a real swipe onto a box does nothing.
+                    // A bomb only blows up when the vertical drag from where it was pressed is under
+                    // 1 pixel, so it must be dragged level onto a box.
                     if ((difference <1.0f && difference >-1.0f)  &&  gameObject.tag == "Bomb")
                     {
                         Debug.Log("value of diff"+difference);

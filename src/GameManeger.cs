@@ -166,7 +166,7 @@ public class GameManeger : MonoBehaviour
         }
         if (GameManeger.Get_Level() > 30)
         {
-            TargetScore = (getTime() *  10/2 + (Get_Level() / 3 * 30));
+            TargetScore = (getTime() *  10/2 + (Get_Level() / 4 * 30));
         }
         if (GameManeger.Get_Level() <= 10)
         {
@@ -501,7 +501,9 @@ public class GameManeger : MonoBehaviour
 			StartCoroutine(WaitAtRewardScreen());
 
 		}
-		else
+		// HandleTimeUp calls this each frame until the round closes; the mission text shows
+		// while the completion runs, so it starts only once.
+		else if (MissionText.activeSelf == false)
 		{
 			StartCoroutine("WaitNoReward");
 		}
@@ -511,19 +513,18 @@ public class GameManeger : MonoBehaviour
 	{
 		Speed = 0;
 
+        MissionText.SetActive(true);
+
         DullScreen.SetActive(true);
         MusicPlayer.mp.StopMusic(MusicPlayer.mp.GameBG);
         SfxPlayer.instance.playSound(SfxPlayer.instance.MissionSuceess);
-        // HandleTimeUp starts this again each frame until the round closes, so only the run that
-        // first shows the mission text pays.
-        if (GameManeger.Get_Level_Type() == 2 && MissionText.activeSelf == false)
+        if (GameManeger.Get_Level_Type() == 2)
         {
             // Combo levels pay Target_Combos*5 credits. For example, level 8 pays 40.
             GameCredits.setInGameCredits_Add(Target_Combos * 10/2);
             BonusPoints.SetActive(true);
             BonusPointtext.GetComponent<UILabel>().text = (Target_Combos * 10 / 2).ToString();
         }
-        MissionText.SetActive(true);
         MissionText.GetComponent<UILabel>().text = "MISSION COMPLETED !!";
 		yield return new WaitForSeconds(1);
         MissionText.transform.Translate(Vector3.up * Time.deltaTime * 0.8f);
@@ -572,10 +573,6 @@ public class GameManeger : MonoBehaviour
 
     IEnumerator WaitAtRewardScreen()
 	{
-		// The flag is cleared straight away so HandleTimeUp can pass its isGetReward check again
-		// on the next success.
-		isGetReward = false;
-
 		Speed = 0;
 		
 
@@ -597,6 +594,9 @@ public class GameManeger : MonoBehaviour
         BonusPoints.SetActive(false);
         DullScreen.SetActive(false);
         GamePlay.SetActive(false);
+        // The flag holds until the round is closed, so HandleTimeUp does not start the reward
+        // again meanwhile; the next success can pass its check.
+        isGetReward = false;
 
         if (MissionText.activeSelf == true)
 		{
@@ -647,10 +647,12 @@ public class GameManeger : MonoBehaviour
     {
         // A fail adds half of the sorted-candy count as experience. For example, 200 points is 20
         // candies, which gives 10 exp.
+        int exp = Progress.GetExperiance();
         int prog = ((50 * (CandyEach.Score / 10))/ 100) + (Progress.GetExperiance());
         Progress.SetExp(prog);
-        // Rank goes up on every call while exp stays above 100, because exp is never reduced here.
-        if (Progress.GetExperiance() > 100)
+        // Rank goes up once for each hundred that exp passes. The progress bar takes the hundred
+        // off later, so exp left above 100 when the bar was closed early does not count again.
+        if ((Progress.GetExperiance() - 1) / 100 > (exp - 1) / 100)
         {
             Progress.SetRank((Progress.GetRank()) + 1);
         }
@@ -661,9 +663,10 @@ public class GameManeger : MonoBehaviour
     {
         // The score term is multiplied by 0. On success, exp grows only by half the round length;
         // for example, 70 s gives 35.
+        int exp = Progress.GetExperiance();
         int prog = ((CandyEach.Score / 10) * (0)) + ((50 * getTime()) / 100) + (Progress.GetExperiance());
         Progress.SetExp(prog);
-        if (Progress.GetExperiance() > 100)
+        if ((Progress.GetExperiance() - 1) / 100 > (exp - 1) / 100)
         {
             Progress.SetRank((Progress.GetRank()) + 1);
         }

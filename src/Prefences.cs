@@ -11,7 +11,7 @@ public class Prefences : MonoBehaviour {
 	{
 		p = this;
 
-		setSound (true);
+		setSound (IsSoundActive ());
 		
 	}
 

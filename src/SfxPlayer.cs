@@ -43,7 +43,7 @@ public static SfxPlayer instance ;
 		if (Prefences.p.IsSoundActive ()) {
 				activeIndex++;
 				
-				if (activeIndex > size - 2) {	
+				if (activeIndex > size - 1) {	
 						activeIndex = 0;
 				}
 				

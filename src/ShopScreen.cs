@@ -52,7 +52,8 @@ public class ShopScreen : MonoBehaviour {
 	public void UnityAdsVideoCompleted (string rewardItemKey, bool skipped)
 	{
 		Debug.Log ("ADS: VIDEO COMPLETE : " + rewardItemKey + " - " + skipped);
-		GameCredits.setInGameCredits_Add (50);
+		if (!skipped)
+			GameCredits.setInGameCredits_Add (50);
 	}
 	
 	public void UnityAdsVideoStarted()

@@ -77,7 +77,7 @@ public class MenuTests : Play
 	}
 
 	[Fact]
-	public void SoundButtonsSwapStopAndRestartMusicAndSilenceTheRoundWhenOff ()
+	public void SoundButtonsSwapStopAndRestartMusicAndSilenceTheRoundAndLaterStartsWhenOff ()
 	{
 		ToMenu ();
 		Run ("click SoundOn");
@@ -93,6 +93,9 @@ public class MenuTests : Play
 		Run ("click Help", "click Play", "wait 1", "click StartNext", "wait 5");
 		Assert.Equal ("", Music);
 		Assert.Equal (sounds, AudioSource.OneShots.Count);
+		Start ();
+		ToMenu ();
+		Assert.Equal ("", Music);
 	}
 
 	[Fact]

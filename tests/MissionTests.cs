@@ -22,6 +22,7 @@ public class MissionTests : Play
 		Assert.Equal ("Time Freeze", Text ("RewardMessage"));
 		Assert.NotNull (Shown ("RewardTimeFreeze"));
 		Run ("wait 3");
+		Assert.Single (AudioSource.OneShots, clip => clip.name == "MissionSuceess");
 		Assert.Null (Shown ("RewardScreen"));
 		Assert.NotNull (Shown ("ProgressBar"));
 		Assert.True (Shown ("CompleteTitle").transform.position.y > 1.5f);
@@ -47,7 +48,7 @@ public class MissionTests : Play
 	}
 
 	[Fact]
-	public void RoundLengthWrapsFromNinetyAndRankRisesPastAHundredExperience ()
+	public void RoundLengthWrapsFromNinetyAndRankRisesOncePastAHundredExperience ()
 	{
 		Start (5, ("gameTime", 90), ("Exp", 90), ("Rank", 1));
 		ToRound ();
@@ -58,6 +59,11 @@ public class MissionTests : Play
 		Assert.Equal (60, Saved ("gameTime"));
 		Assert.Equal (2, Saved ("Rank"));
 		Assert.Equal (6, GameManeger.Get_Level ());
+		Run ("wait 0.6", "click CompleteNext", "wait 1", "click StartNext", "wait 0.1");
+		TimeUp (GameManeger.TargetScore);
+		Run ("wait 4.1");
+		Assert.Equal (165, Saved ("Exp"));
+		Assert.Equal (2, Saved ("Rank"));
 	}
 
 	[Theory]
@@ -139,14 +145,14 @@ public class MissionTests : Play
 	[Fact]
 	public void ProgressBarFillsPastAHundredThenStartsAgainAndSavesTheRemainder ()
 	{
-		Start (1, ("Exp", 130), ("Rank", 3));
+		Start (1, ("Exp", 95), ("Rank", 3));
 		ToRound ();
-		TimeUp (0);
+		TimeUp (200);
 		Until (() => Shown ("ProgressBar") != null);
 		Assert.Equal (4, Saved ("Rank"));
 		Until (() => Shown ("ProgressBar").transform.localScale.x == 1);
-		Until (() => Saved ("Exp") == 30);
-		Assert.Equal (0.3f, Shown ("ProgressBar").transform.localScale.x, 2);
+		Until (() => Saved ("Exp") == 5);
+		Assert.Equal (0.05f, Shown ("ProgressBar").transform.localScale.x, 2);
 		Assert.Equal ("4", Text ("Rank"));
 	}
 

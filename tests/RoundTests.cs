@@ -130,17 +130,15 @@ public class RoundTests : Play
 	}
 
 	[Fact]
-	public void ABombTouchedThenDraggedOntoABoxLevelWithTheLastCandyTouchBlasts ()
+	public void ABombTouchedThenDraggedLevelOntoABoxBlasts ()
 	{
 		Start (5);
 		ToRound ();
-		GameObject candy = null, bomb = null, box = null;
+		GameObject bomb = null, box = null;
 		Until (() => !CandyEach.isMoveUp && (bomb = ShownTagged ("Bomb").FirstOrDefault (b => b.transform.position.y < 2.4f)) != null
-			&& (candy = ShownTagged ("Candy").FirstOrDefault (c => c.transform.position.x == 0 && c.transform.position.y < 2.4f)) != null
-			&& (box = ShownTagged ("CandyBoxes").FirstOrDefault (b => System.Math.Abs (b.transform.position.y - candy.transform.position.y) < 0.3f)) != null, 40);
-		Run ("touch " + candy.name, "release");
-		float y = Input.mousePosition.y;
-		Run ("touch " + bomb.name, "drag " + Camera.main.WorldToScreenPoint (box.transform.position).x + " " + y);
+			&& (box = ShownTagged ("CandyBoxes").FirstOrDefault (b => System.Math.Abs (b.transform.position.y - bomb.transform.position.y) < 0.3f)) != null, 40);
+		Run ("touch " + bomb.name);
+		Run ("drag " + Camera.main.WorldToScreenPoint (box.transform.position).x + " " + Input.mousePosition.y);
 		Assert.NotNull (Shown ("BombBlast"));
 		Assert.False (bomb.activeSelf);
 	}
