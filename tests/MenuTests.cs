@@ -1,4 +1,4 @@
-// Jobs 1 to 8: the splashes, the menu, help, sound, Facebook and more apps.
+// The splashes, the menu, help, sound, Facebook and more apps.
 using System.Linq;
 using Facebook.Unity;
 using NeocortexData;

@@ -1,5 +1,5 @@
-// Jobs 16, 17, 20 and 22, and the share button of job 7: the end of a round, the progress bar and what
-// is kept between starts.
+// The end of a round, the share button on the complete screen, the progress bar and what is kept
+// between starts.
 using System.Linq;
 using Facebook.Unity;
 using NeocortexData;

@@ -1,5 +1,5 @@
-// Jobs 13, 14, 15, 18, 19 and 21: the mission start screen, the round, power-ups, pause, Escape and the
-// belt's visuals, with the rules by level that they rest on.
+// The mission start screen, the round, power-ups, pause, Escape and the belt's visuals, with the rules
+// by level that they rest on.
 using System.Collections.Generic;
 using System.Linq;
 using NeocortexData;

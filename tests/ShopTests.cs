@@ -1,4 +1,4 @@
-// Jobs 9 to 12: the shop in the menu and in the round, buying power-ups, coin packs and the ad video.
+// The shop in the menu and in the round, buying power-ups, coin packs and the ad video.
 using Prime31;
 using UnityEngine;
 using Xunit;
