@@ -192,8 +192,7 @@ public class GameManeger : MonoBehaviour
 	}
     public int getTime()
 	{
-    int time_ = PlayerPrefs.GetInt("gameTime");
-    return time_;
+    return PlayerPrefs.GetInt("gameTime");
 	}
 
 	private void LevelInitial()
@@ -206,8 +205,7 @@ public class GameManeger : MonoBehaviour
 		}
 		else
 		{
-			int l = PlayerPrefs.GetInt("Current_Level");
-			GameManeger.level = l;
+			GameManeger.level = PlayerPrefs.GetInt("Current_Level");
 		}
 		Debug.Log(GameManeger.level);
 		Set_Level();
@@ -225,8 +223,7 @@ public class GameManeger : MonoBehaviour
 	}
 	public static int Get_Level()
 	{
-        int l = PlayerPrefs.GetInt("Current_Level");
-        return l;
+        return PlayerPrefs.GetInt("Current_Level");
     }
 
 	public static void Set_Level()
@@ -799,8 +796,7 @@ public class GameManeger : MonoBehaviour
     }
     public static int Get_Level_Type()
     {
-        int l = PlayerPrefs.GetInt("LevelType");
-        return l;
+        return PlayerPrefs.GetInt("LevelType");
     }
 
 }

@@ -38,8 +38,7 @@ public class PowerUps : MonoBehaviour {
 		}
 		else
 		{
-		 int GetBeltNumber=PlayerPrefs.GetInt("BeltOption_number");
-	     No_Of_BeltOption=GetBeltNumber;
+	     No_Of_BeltOption=PlayerPrefs.GetInt("BeltOption_number");
 		} 
 		// The count is written back in both branches, so the saved value exists from the first run
 		// on.
@@ -73,8 +72,7 @@ public class PowerUps : MonoBehaviour {
 		}
 		else 
 		{
-			int GetTimeFreezeNumber = PlayerPrefs.GetInt("NumberOfTimeFreeze");
-			No_Of_TimeFreeze=GetTimeFreezeNumber;
+			No_Of_TimeFreeze=PlayerPrefs.GetInt("NumberOfTimeFreeze");
 		} 
 		PlayerPrefs.SetInt("NumberOfTimeFreeze", No_Of_TimeFreeze);
 
@@ -87,8 +85,7 @@ public class PowerUps : MonoBehaviour {
      /// </summary>
      public static int Get_No_Of_Timefreeze()
 	 {
-		int GetTimeFreezeNumber = PlayerPrefs.GetInt("NumberOfTimeFreeze");
-		return GetTimeFreezeNumber;
+		return PlayerPrefs.GetInt("NumberOfTimeFreeze");
 	 }
 
 	
@@ -114,8 +111,7 @@ public class PowerUps : MonoBehaviour {
 		}
 		else 
 		{
-			int GetCandyAnimationNumber = PlayerPrefs.GetInt("NumberOfCandyAnimation");
-			No_Of_CandyANimation=GetCandyAnimationNumber;
+			No_Of_CandyANimation=PlayerPrefs.GetInt("NumberOfCandyAnimation");
 		} 
 		PlayerPrefs.SetInt("NumberOfCandyAnimation",No_Of_CandyANimation);
 

@@ -18,11 +18,11 @@ public class Prefences : MonoBehaviour {
 
 	public void setSound(bool val)
 	{
-		PlayerPrefs.SetInt ("isSoundActive", val == true ? 1 : 0);
+		PlayerPrefs.SetInt ("isSoundActive", val ? 1 : 0);
 	}
 
 	public bool IsSoundActive()
 	{
-		return PlayerPrefs.GetInt ("isSoundActive", 1) == 1 ? true : false;
+		return PlayerPrefs.GetInt ("isSoundActive", 1) == 1;
 	}
 }

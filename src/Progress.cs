@@ -31,8 +31,7 @@ public class Progress : MonoBehaviour {
 			PlayerPrefs.SetInt ("FirstTymRank", 1);
 			Rank = 1;
 		} else {
-			int GetRank = PlayerPrefs.GetInt ("Rank");
-			Rank = GetRank;
+			Rank = PlayerPrefs.GetInt ("Rank");
 		}
 
 		PlayerPrefs.SetInt ("Rank", Rank);
@@ -45,8 +44,7 @@ public class Progress : MonoBehaviour {
 			PlayerPrefs.SetInt ("FirstTymExp", 1);
 			Experiance = 1;
 		} else {
-			int GetExpNumber = PlayerPrefs.GetInt ("Exp");
-			Experiance = GetExpNumber;
+			Experiance = PlayerPrefs.GetInt ("Exp");
 		} 
 		PlayerPrefs.SetInt ("Exp", Experiance);
 
@@ -59,8 +57,7 @@ public class Progress : MonoBehaviour {
 
 	public static int GetRank()
 	{
-		int GetRank = PlayerPrefs.GetInt ("Rank");
-		return GetRank;
+		return PlayerPrefs.GetInt ("Rank");
 	}
 	
 	public static void SetExp(int Experianc)
@@ -70,8 +67,7 @@ public class Progress : MonoBehaviour {
 
 	public static int GetExperiance()
 	{
-		int GetExpNumber = PlayerPrefs.GetInt ("Exp");
-		return GetExpNumber;
+		return PlayerPrefs.GetInt ("Exp");
 	}
 	
 	/// <summary>

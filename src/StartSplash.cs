@@ -48,8 +48,7 @@ public class StartSplash : MonoBehaviour {
 		while(true)
 		{
 			Debug.Log("[MY] while True loop");
-			bool isLoaded = ncObj.isHttpDone();
-			if (isLoaded) {
+			if (ncObj.isHttpDone()) {
 				Debug.Log ("[MY] Scene Loading...");
 				Application.LoadLevel("Splash");
 				break;
