@@ -15,8 +15,8 @@ public class CandyEach : MonoBehaviour
 	public GameObject EndPoint;
 	public static  CandyEach Candy=null;
 	public bool isTouch;
-	private static int Child_Index;
-	private static string candy_parent_name;
+	private static int touchedChildIndex;
+	private static string touchedParentTag;
 	Vector3 Move;
 	GameObject g;
 	public static bool isMoveUp,isCandyGet;
@@ -30,8 +30,8 @@ public class CandyEach : MonoBehaviour
 	public bool isBlast;
 	private bool touchOnBomb;
 	public GameObject BombBlast;
-	private static string candy_parent_name_;
-	private static  int Child_Index_;
+	private static string missedParentTag;
+	private static  int missedChildIndex;
     // Use this for initialization
 	void Awake()
 	{
@@ -113,8 +113,8 @@ public class CandyEach : MonoBehaviour
 		{
             isMoveUp = true;
             SfxPlayer.instance.playSound(SfxPlayer.instance.BeltReturn);
-            candy_parent_name_ = gameObject.transform.parent.tag;
-            Child_Index_ = gameObject.transform.GetSiblingIndex();
+            missedParentTag = gameObject.transform.parent.tag;
+            missedChildIndex = gameObject.transform.GetSiblingIndex();
             // A miss breaks the combo chain.
             Combos = 0;
 		}
@@ -126,7 +126,7 @@ public class CandyEach : MonoBehaviour
 				gameObject.SetActive(false);
                 // Only the candy that caused the return, found by its box tag and index, or a
                 // bomb, ends the return phase. Other candies just hide when they pass the top.
-                if(candy_parent_name_ == gameObject.transform.parent.tag && Child_Index_ == gameObject.transform.GetSiblingIndex())
+                if(missedParentTag == gameObject.transform.parent.tag && missedChildIndex == gameObject.transform.GetSiblingIndex())
                 {
                     isMoveUp = false;
                 }
@@ -169,8 +169,8 @@ public class CandyEach : MonoBehaviour
 				    // The box tag and sibling index of the touched candy are kept in statics, so
 				    // only that exact candy answers the drop, even though every candy runs this
 				    // code.
-				    candy_parent_name = hit.collider.gameObject.transform.parent.tag;
-					Child_Index = hit.collider.gameObject.transform.GetSiblingIndex();
+				    touchedParentTag = hit.collider.gameObject.transform.parent.tag;
+					touchedChildIndex = hit.collider.gameObject.transform.GetSiblingIndex();
 					mousePosDown = Input.mousePosition;
 				}
                 if(hit.collider.gameObject.tag == "Bomb")
@@ -219,7 +219,7 @@ public class CandyEach : MonoBehaviour
 			{
 				if (hit.collider.gameObject.tag == "CandyBoxes" && isTouch)
 				{
-					if (hit.collider.gameObject.transform.parent.tag == candy_parent_name)
+					if (hit.collider.gameObject.transform.parent.tag == touchedParentTag)
 					{
 						
 						mousePosUp = Input.mousePosition;
@@ -230,7 +230,7 @@ public class CandyEach : MonoBehaviour
 						// The drag must be between -30 and 100 pixels (down is positive). The
 						// candy must also be the one that was touched and must sit under the box
 						// it is dropped on.
-						if ((difference < 100 && difference > -30) && gameObject.transform.tag == "Candy" && gameObject.transform.GetSiblingIndex() == Child_Index && gameObject.transform.parent.tag == candy_parent_name)
+						if ((difference < 100 && difference > -30) && gameObject.transform.tag == "Candy" && gameObject.transform.GetSiblingIndex() == touchedChildIndex && gameObject.transform.parent.tag == touchedParentTag)
 						{
 							SwipeAnimation.SetActive(true);
 							SwipeAnimation.transform.position = gameObject.transform.position;
@@ -242,8 +242,8 @@ public class CandyEach : MonoBehaviour
 							Combos++;
 							// The touch record is cleared so the same swipe cannot score again on
 							// later frames or for other candies.
-							candy_parent_name = null;
-							Child_Index = -1;
+							touchedParentTag = null;
+							touchedChildIndex = -1;
 							isTouch = false;
                             isCandyGet = true;
                             // Each sorted candy adds a flat 10 points. Combo bonuses come from

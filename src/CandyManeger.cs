@@ -6,7 +6,7 @@ using System;
 /// </summary>
 public class CandyManeger : MonoBehaviour {
 
-    private float FixedNumber = 1.8f;
+    private float baseSpawnTime = 1.8f;
 	public static GameManeger Gamemngr_Instance;
 	float spawnDelay = 2.5f;
 	float spawnTime;
@@ -25,7 +25,7 @@ public class CandyManeger : MonoBehaviour {
 
 			// The interval is 1.8 - level/10 seconds with a floor of 0.8. For example, level 3
 			// gives 1.5 s, and level 10 or higher gives 0.8 s. It is fixed once in Start.
-			spawnTime = FixedNumber - GameManeger.Get_Level()/ 10f;
+			spawnTime = baseSpawnTime - GameManeger.Get_Level()/ 10f;
 			if (spawnTime < .8f)
 			{
 				spawnTime = .8f;
@@ -35,19 +35,19 @@ public class CandyManeger : MonoBehaviour {
 
     void Spawn()
 	{
-        int rnd;
+        int candyTypeCount;
 
 		if(GameManeger.Get_Level() < 6)
 		{
 			// The number of candy types grows with the level: level 1 picks from 2 types, and from
 			// level 5 on it picks from all 6. AllCandyTypeCaches must hold at least 6 entries.
-			rnd = GameManeger.Get_Level() + 1;
+			candyTypeCount = GameManeger.Get_Level() + 1;
 		}
 		else
 		{
-			rnd = 6;
+			candyTypeCount = 6;
 		}
-			candy_num = UnityEngine.Random.Range(0, rnd);
+			candy_num = UnityEngine.Random.Range(0, candyTypeCount);
 		
 		// Nothing spawns while a missed candy returns, while the belt is stopped, or during the
 		// belt power-up.

@@ -12,7 +12,7 @@ public class FacebookManager : MonoBehaviour {
 		DontDestroyOnLoad(gameObject);
 		ShopScreen.fbInstance = this;
 		UIManeger.FBInstance = this;
-		UIManegerMenu.instance = this;
+		UIManegerMenu.FBInstance = this;
 	}
 
 	public void CallFBLogin()

@@ -57,7 +57,7 @@ public class GameManeger : MonoBehaviour
 
 
 
-	private float counter_ = 1;
+	private float counter_TimeFreeze = 1;
 
 	//For Save and Take rewards
 	public bool isGetReward;
@@ -699,11 +699,11 @@ public class GameManeger : MonoBehaviour
         TimeFreezeScreen.SetActive(true);
         CandyEach.isMoveUp = false;
         // This runs once before the wait, so the label shows at most one tick down from 5.
-        counter_ -= Time.deltaTime;
-        if (counter_ <= 0 && Time_TimeFreeze > 0)
+        counter_TimeFreeze -= Time.deltaTime;
+        if (counter_TimeFreeze <= 0 && Time_TimeFreeze > 0)
         {
             Time_TimeFreeze--;
-            counter_ = 1;
+            counter_TimeFreeze = 1;
         }
         TimeAtTimeFreeze.GetComponent<UILabel>().text = (Time_TimeFreeze).ToString();
         // If the freeze was not used within 5 seconds, the next HandleTimeUp treats the round as a

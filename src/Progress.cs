@@ -50,9 +50,9 @@ public class Progress : MonoBehaviour {
 
 	}
 	
-	public static void SetRank(int Rank)
+	public static void SetRank(int rank)
 	{
-		PlayerPrefs.SetInt ("Rank",Rank);
+		PlayerPrefs.SetInt ("Rank",rank);
 	}
 
 	public static int GetRank()
@@ -60,9 +60,9 @@ public class Progress : MonoBehaviour {
 		return PlayerPrefs.GetInt ("Rank");
 	}
 	
-	public static void SetExp(int Experianc)
+	public static void SetExp(int exp)
 	{
-		PlayerPrefs.SetInt ("Exp",Experianc);
+		PlayerPrefs.SetInt ("Exp",exp);
 	}
 
 	public static int GetExperiance()

@@ -12,7 +12,7 @@ public class UIManegerMenu : MonoBehaviour {
 	public GameObject FBButton; 
 	public GameObject sound_On;
 	public GameObject sound_of;
-	public static FacebookManager instance;
+	public static FacebookManager FBInstance;
 
 	void Start () {
 	  }
@@ -100,9 +100,9 @@ public class UIManegerMenu : MonoBehaviour {
 			Debug.Log ("Hide FB Texure");
 		} else {
 
-				// instance is a static set by other code; if it is unset, the login is skipped.
-				if (instance != null) {
-						instance.CallFBLogin();
+				// FBInstance is a static set by other code; if it is unset, the login is skipped.
+				if (FBInstance != null) {
+						FBInstance.CallFBLogin();
 				}
 
 		}
