@@ -645,11 +645,11 @@ public class GameManeger : MonoBehaviour
         // A fail adds half of the sorted-candy count as experience. For example, 200 points is 20
         // candies, which gives 10 exp.
         int exp = Progress.GetExperiance();
-        int prog = ((50 * (CandyEach.Score / 10))/ 100) + (Progress.GetExperiance());
+        int prog = ((50 * (CandyEach.Score / 10))/ 100) + exp;
         Progress.SetExp(prog);
         // Rank goes up once for each hundred that exp passes. The progress bar takes the hundred
         // off later, so exp left above 100 when the bar was closed early does not count again.
-        if ((Progress.GetExperiance() - 1) / 100 > (exp - 1) / 100)
+        if ((prog - 1) / 100 > (exp - 1) / 100)
         {
             Progress.SetRank((Progress.GetRank()) + 1);
         }
@@ -661,9 +661,9 @@ public class GameManeger : MonoBehaviour
         // The score term is multiplied by 0. On success, exp grows only by half the round length;
         // for example, 70 s gives 35.
         int exp = Progress.GetExperiance();
-        int prog = ((CandyEach.Score / 10) * (0)) + ((50 * getTime()) / 100) + (Progress.GetExperiance());
+        int prog = ((CandyEach.Score / 10) * (0)) + ((50 * getTime()) / 100) + exp;
         Progress.SetExp(prog);
-        if ((Progress.GetExperiance() - 1) / 100 > (exp - 1) / 100)
+        if ((prog - 1) / 100 > (exp - 1) / 100)
         {
             Progress.SetRank((Progress.GetRank()) + 1);
         }
